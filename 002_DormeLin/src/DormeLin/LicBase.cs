@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Text;
+using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 
 namespace DormeLin
@@ -22,6 +24,14 @@ namespace DormeLin
             }
 
             return encryptedString.ToString();
+        }
+
+        public static string GetSysID()
+        {
+            return NetworkInterface.GetAllNetworkInterfaces()
+                .Where(n => n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                .Select(n => n.GetPhysicalAddress().ToString())
+                .FirstOrDefault();
         }
     }
 }
