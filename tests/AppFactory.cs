@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Configuration;
 
 namespace SMARTentry_Statusmonitor.Tests
 {
@@ -13,7 +15,10 @@ namespace SMARTentry_Statusmonitor.Tests
 
         protected override void ConfigureWebHost(IWebHostBuilder builder)
         {
-            builder.UseSetting("ConnectionStrings:DefaultConnection", "Data Source=" + DbPath);
+            builder.ConfigureAppConfiguration(cfg => cfg.AddInMemoryCollection(new Dictionary<string, string>
+            {
+                ["ConnectionStrings:DefaultConnection"] = "Data Source=" + DbPath
+            }));
         }
 
         protected override void Dispose(bool disposing)
