@@ -9,6 +9,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using SMARTentry_Statusmonitor.Helpers;
 using SMARTentry_Statusmonitor.Data;
+using SMARTentry_Statusmonitor.Hubs;
 
 #nullable disable
 
@@ -77,7 +78,10 @@ namespace SMARTentry_Statusmonitor {
 			app.UseRouting();
 			app.UseAuthorization();
 			// Default route pattern is {controller=Home}/{action=Index}/{id?}.
-			app.UseEndpoints(cfg => cfg.MapDefaultControllerRoute());
+			app.UseEndpoints(cfg => {
+				cfg.MapDefaultControllerRoute();
+				cfg.MapHub<StatusHub>("/statusHub");
+			});
 		}
 	}
 }
