@@ -35,8 +35,8 @@ namespace SMARTentry_Statusmonitor.Controllers
             string StatusClass;
             string Text;
 
-            bool A = License.GetStatus(out StatusClass, out Text);
-            ViewData["IsLicActive"] = A;
+            bool IsLicActive = License.GetStatus(out StatusClass, out Text);
+            ViewData["IsLicActive"] = IsLicActive;
             ViewData["LicStatusClass"] = StatusClass;
             ViewData["LicText"] = Text;
 
