@@ -57,9 +57,9 @@ namespace SMARTentry_Statusmonitor.Controllers
 
         private object GetBackground()
         {
-            string LogoPath = System.IO.Path.Combine(_env.WebRootPath, "pics", "Background_Custom.jpg");
+            string BackgroundPath = System.IO.Path.Combine(_env.WebRootPath, "pics", "Background_Custom.jpg");
 
-            if (System.IO.File.Exists(LogoPath))
+            if (System.IO.File.Exists(BackgroundPath))
             {
                 return "/pics/Background_Custom.jpg";
             }
